@@ -108,8 +108,8 @@ public class PlayerScript : MonoBehaviour {
 		}
 	}
 	public void SetMusic(){
-		music.volume = mVolume;
-		vMusic.volume = mVolume;
+		music.volume = mMute ? 0 : mVolume;
+		vMusic.volume = mMute ? 0 : mVolume;
 	}
 	public void PauseSound(bool pause){
 		AudioListener.pause = pause;
