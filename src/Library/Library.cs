@@ -11,6 +11,13 @@ namespace Library{
 			die = new Texture[d];
 		}
 	}
+	public struct Signature{
+		public string name;
+		public float speed;
+		public int moveType;
+		public float maxHealth;
+		public int depth;
+	}
 	public struct MissleSignature{
 		public string name;
 		public float speed;
