@@ -77,7 +77,7 @@ public static partial class Game {
 		if (!g.activeSelf) text.Append(" inactive");
 		foreach (Component c in g.GetComponents<Component>()) {
 			text.Append(c switch {
-				UILabel l => " \"" + l.text + "\"",
+				UILabel l => " \"" + l.text + "\"" + (l.trueTypeFont == null ? "" : " font " + l.trueTypeFont.name),
 				UISprite s => " sprite " + s.spriteName,
 				UI2DSprite s => " sprite " + s.sprite2D?.name,
 				UITexture t => " texture " + t.mainTexture?.name,
