@@ -48,6 +48,7 @@ public class JobTests {
 
 	[Fact]
 	public void StartMakesTheLastingPlayerWithTheSavedSettings() {
+		Screen.sleepTimeout = 0;
 		Begin("MenuScene");
 		GameObject player = GameObject.Find("Player(Clone)");
 		Assert.Equal((0.5f, 0.5f, false, false), (Player.mVolume, Player.sVolume, Player.mMute, Player.vMute));
