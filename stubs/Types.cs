@@ -48,7 +48,7 @@ namespace UnityEngine {
 	public class Camera : Behaviour {
 		public Rect rect = new Rect(0, 0, 1, 1);
 		public float orthographicSize = 1;
-		public static Camera main => Engine.live.Where(g => !g.dead && g.activeInHierarchy && g.tag == "MainCamera")
+		public static Camera main => Engine.Active.Where(g => g.tag == "MainCamera")
 			.Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null);
 		float PixelsPerUnit => Screen.height / 2f / orthographicSize;
 		public Vector3 ScreenToWorldPoint(Vector3 p) {
