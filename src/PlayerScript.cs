@@ -106,10 +106,14 @@ public class PlayerScript : MonoBehaviour {
 				a.volume = 0;
 			}
 		}
+		PlayerPrefs.SetInt("vMute", vMute?10:0);
+		PlayerPrefs.Save();
 	}
 	public void SetMusic(){
 		music.volume = mMute ? 0 : mVolume;
 		vMusic.volume = mMute ? 0 : mVolume;
+		PlayerPrefs.SetInt("mMute", mMute?10:0);
+		PlayerPrefs.Save();
 	}
 	public void PauseSound(bool pause){
 		AudioListener.pause = pause;
@@ -131,7 +135,7 @@ public class PlayerScript : MonoBehaviour {
 	}
 	
 	void OnDestroy(){
-		// Mute flags are only written on destroy and are never flushed with Save here.
+		// SetMusic and SetSound already save the mute flags as they change; they are written once more here.
 		PlayerPrefs.SetInt("mMute", mMute?10:0);
 		PlayerPrefs.SetInt("vMute", vMute?10:0);
 	}

@@ -82,16 +82,16 @@ public class TutorialController : MonoBehaviour {
 			spwn.PauseAll();
 		}
 		cursor.position = button[3].transform.position;
-		bool b = true;
+		bool b = false;
 		foreach(TutorialSpawner spwn in spawner){
-			b &= spwn.AnyOneAlive();
+			b |= spwn.AnyOneAlive();
 		}
 		Debug.Log(b);
-		// b only moves from true to false, so the loop ends once any one spawner has no live mobs
-		// left, not when all are empty.
+		// b stays true while any spawner has live mobs, so the loop ends when all are empty.
 		while(b) {
+			b = false;
 			foreach(TutorialSpawner spwn in spawner){
-				b &= spwn.AnyOneAlive();
+				b |= spwn.AnyOneAlive();
 				yield return new WaitForFixedUpdate();
 			}
 		}
