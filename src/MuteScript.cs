@@ -14,6 +14,9 @@ public class MuteScript : MonoBehaviour {
 			PlayerScript.player.vMute = mute;
 			PlayerScript.player.SetSound();
 		}
+		// Saved at once, so the flag holds even when the app is killed without a destroy.
+		PlayerPrefs.SetInt(isMusic ? "mMute" : "vMute", mute?10:0);
+		PlayerPrefs.Save();
 		// Greys the icon when muted, white otherwise.
 		ReSet();
 	}

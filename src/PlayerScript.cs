@@ -106,14 +106,10 @@ public class PlayerScript : MonoBehaviour {
 				a.volume = 0;
 			}
 		}
-		PlayerPrefs.SetInt("vMute", vMute?10:0);
-		PlayerPrefs.Save();
 	}
 	public void SetMusic(){
 		music.volume = mMute ? 0 : mVolume;
 		vMusic.volume = mMute ? 0 : mVolume;
-		PlayerPrefs.SetInt("mMute", mMute?10:0);
-		PlayerPrefs.Save();
 	}
 	public void PauseSound(bool pause){
 		AudioListener.pause = pause;
@@ -135,7 +131,7 @@ public class PlayerScript : MonoBehaviour {
 	}
 	
 	void OnDestroy(){
-		// SetMusic and SetSound already save the mute flags as they change; they are written once more here.
+		// MuteScript already saves the mute flags as they change; they are written once more here.
 		PlayerPrefs.SetInt("mMute", mMute?10:0);
 		PlayerPrefs.SetInt("vMute", vMute?10:0);
 	}
