@@ -31,8 +31,7 @@ public class PlayerScript : MonoBehaviour {
 			return PlayerPrefs.GetFloat("musicVolume", 0.5f);
 		}
 		set{
-			float val = value;
-			PlayerPrefs.SetFloat("musicVolume", val);
+			PlayerPrefs.SetFloat("musicVolume", value);
 			PlayerPrefs.Save();
 		}
 	}
@@ -49,8 +48,8 @@ public class PlayerScript : MonoBehaviour {
 	void Awake(){
 		DontDestroyOnLoad(this);
 
-		// -1 keeps the screen from dimming while the game runs.
-		Screen.sleepTimeout = -1;
+		// Keeps the screen from dimming while the game runs.
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
 		// On first run, both volumes default to 0.5 and both mutes to off.
 		if(!PlayerPrefs.HasKey("musicVolume")){
