@@ -8,8 +8,8 @@ public class ColorChanger : MonoBehaviour {
 	}
 	public void ChangeColor(){
 		// The parent slider's value, from 0 to 1, becomes the texture's alpha.
-		float color = transform.parent.GetComponent<UISlider>().value;
-		GetComponent<UITexture>().color = new Color(1,1,1,color);
+		float alpha = transform.parent.GetComponent<UISlider>().value;
+		GetComponent<UITexture>().color = new Color(1,1,1,alpha);
 	}
 	// Update is called once per frame
 	void Update () {

@@ -151,14 +151,14 @@ public class RainbowButton : MonoBehaviour
         locker.transform.localPosition = Vector2.zero;
         // Brightness climbs 0.001 per fixed step from 0.5 to 1, about 500 steps. That is near 10 s
         // at Unity's default 0.02 s fixed step, and clicks are ignored meanwhile.
-        float precCount = 0.5f;
+        float brightness = 0.5f;
 
         do
         {
-            GetComponent<UITexture>().color = new Color(precCount, precCount, precCount);
+            GetComponent<UITexture>().color = new Color(brightness, brightness, brightness);
             yield return new WaitForFixedUpdate();
-            precCount += 0.001f;
-        } while (precCount <= 1);
+            brightness += 0.001f;
+        } while (brightness <= 1);
 
         isActive = true;
         locker.transform.localPosition = new Vector3(0, 1000);

@@ -11,8 +11,8 @@ public class TutorialController : MonoBehaviour {
 	public Transform cursor;
 	public TutorialSpawner[] spawner;
 	public bool[] buttonPressed;
-	public void PressButton(int t){
-		buttonPressed[t] = true;
+	public void PressButton(int number){
+		buttonPressed[number] = true;
 	}
 	// Use this for initialization
 	void Start () {
@@ -82,16 +82,16 @@ public class TutorialController : MonoBehaviour {
 			spwn.PauseAll();
 		}
 		cursor.position = button[3].transform.position;
-		bool b = false;
+		bool anyAlive = false;
 		foreach(TutorialSpawner spwn in spawner){
-			b |= spwn.AnyOneAlive();
+			anyAlive |= spwn.AnyOneAlive();
 		}
-		Debug.Log(b);
-		// b stays true while any spawner has live mobs, so the loop ends when all are empty.
-		while(b) {
-			b = false;
+		Debug.Log(anyAlive);
+		// anyAlive stays true while any spawner has live mobs, so the loop ends when all are empty.
+		while(anyAlive) {
+			anyAlive = false;
 			foreach(TutorialSpawner spwn in spawner){
-				b |= spwn.AnyOneAlive();
+				anyAlive |= spwn.AnyOneAlive();
 				yield return new WaitForFixedUpdate();
 			}
 		}

@@ -8,34 +8,34 @@ using System.Collections.Generic;
 /// </summary>
 public class TutorialSpawner : MonoBehaviour {
 	public GameObject mobPattern;
-	List<MonsterEvents> agregator;
+	List<MonsterEvents> mobs;
 	public int depth = 2;
 	// Use this for initialization
 	void Start () {
-		agregator = new List<MonsterEvents>();
+		mobs = new List<MonsterEvents>();
 	}
 	/// <summary>
 	/// Destroyed mobs compare equal to null in Unity; they are pruned here, and i is stepped back
 	/// so the next entry is not skipped.
 	/// </summary>
 	public bool AnyOneAlive(){
-		for(int i = 0; i < agregator.Count; i ++){
-			if(agregator[i] == null){
-				agregator.RemoveAt(i);
+		for(int i = 0; i < mobs.Count; i ++){
+			if(mobs[i] == null){
+				mobs.RemoveAt(i);
 				i--;
 			}
 		}
-		return agregator.Count > 0;
+		return mobs.Count > 0;
 	}
 	public Vector3 GetMobPosition(){
 		if(AnyOneAlive()){
-			return agregator[0].transform.position;
+			return mobs[0].transform.position;
 		}
 		// Same off-screen point the controller uses to park the cursor when no mob is left.
 		return new Vector3(0, 1280);
 	}
 	public void PauseAll(){
-		foreach(MonsterEvents m in agregator){
+		foreach(MonsterEvents m in mobs){
 			if(m != null) m.Pause();
 		}
 	}
@@ -71,7 +71,7 @@ public class TutorialSpawner : MonoBehaviour {
 		go.transform.localScale = Vector2.one;
 		go.transform.localPosition = Vector3.zero;
 		go.GetComponent<MonsterSpawn>().Mutate(GetSign(nm));
-		agregator.Add(go.GetComponent<MonsterEvents>());
+		mobs.Add(go.GetComponent<MonsterEvents>());
 	}
 	/// <summary>
 	/// Every tutorial mob has one health point and the same speed, so one hit is enough to kill it.

@@ -14,11 +14,11 @@ public class WinMessageController : MonoBehaviour {
 		yourScore.text = "" + Words.GetWords("yourResult")
 							+ " : " + ScoreController.sScore.ToString();
 		// A missing "BEST" key reads as 0, so the first positive score counts as a record.
-		int a = PlayerPrefs.GetInt("BEST");
+		int best = PlayerPrefs.GetInt("BEST");
 		hiScore.text = "" + Words.GetWords("ghost_maze_bestresult")
-							+ " : " + a.ToString();
+							+ " : " + best.ToString();
 		// Only a strictly higher score replaces the best; a tie shows no record.
-		if(a < ScoreController.sScore){
+		if(best < ScoreController.sScore){
 			record.text = "" + Words.GetWords("Forest_smokechaser_newrecord");
 			PlayerPrefs.SetInt("BEST", ScoreController.sScore);
 		}

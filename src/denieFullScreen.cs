@@ -59,9 +59,9 @@ public class UIViewport : MonoBehaviour
 				Rect rect = new Rect(tl.x / Screen.width, br.y / Screen.height, (br.x - tl.x) / Screen.width, (tl.y - br.y) / Screen.height);
 				// Scaling by the height fraction keeps the full-height scale: height 0.6 with
 				// fullSize 1 gives 0.6.
-				float Og_OrthSize = fullSize * rect.height;
+				float orthSize = fullSize * rect.height;
 				if (rect != mCam.rect) mCam.rect = rect;
-				if (mCam.orthographicSize != Og_OrthSize) mCam.orthographicSize = Og_OrthSize;
+				if (mCam.orthographicSize != orthSize) mCam.orthographicSize = orthSize;
 				mCam.enabled = true;
 			} else
 			{
