@@ -29,8 +29,6 @@ public class LaunchScript : MonoBehaviour
     //Спрайт пушки
     public UISprite canonSprite; 
 
-    static Dictionary<string, int> db; 
-
     public void Select(string inKey)
     {
 

@@ -4,7 +4,6 @@ using AMMEvents;
 
 public class MissleAnimate : MissleEventPattern {
 	public UISprite spr;
-	static Dictionary<string,int> dd;
 	protected override void OnSpawn(Library.MissleSignature inSign){
 		base.OnSpawn(inSign);
 		// Any name but R, G or B keeps the prefab's sprite.

@@ -4,7 +4,6 @@ public class MissleMove : MissleEventPattern {
 	public float speed;
 	public bool shallMove;
 	public Vector3 goal;
-	Vector3 tmp;
 	
 	public Rigidbody2D rig;
 	

@@ -10,7 +10,6 @@ public class MonsterAnimate : MonsterEventablePattern {
 	public Sprite[] animMove;
 	public Sprite[] animBang;
 	bool isDying = false;
-	static Dictionary<string,int> df;
 	void Awake(){
 		// Subscribes in Awake so Mutate, called right after Instantiate, reaches this component.
 		Start();
