@@ -11,15 +11,15 @@ public class WinMessageController : MonoBehaviour {
 		yourScore.trueTypeFont = FontSelector.GetFont();
 		hiScore.trueTypeFont = FontSelector.GetFont();
 		record.trueTypeFont = FontSelector.GetFont();
-		yourScore.text = "" + Words.GetWords("yourResult")
+		yourScore.text = Words.GetWords("yourResult")
 							+ " : " + ScoreController.sScore.ToString();
 		// A missing "BEST" key reads as 0, so the first positive score counts as a record.
 		int best = PlayerPrefs.GetInt("BEST");
-		hiScore.text = "" + Words.GetWords("ghost_maze_bestresult")
+		hiScore.text = Words.GetWords("ghost_maze_bestresult")
 							+ " : " + best.ToString();
 		// Only a strictly higher score replaces the best; a tie shows no record.
 		if(best < ScoreController.sScore){
-			record.text = "" + Words.GetWords("Forest_smokechaser_newrecord");
+			record.text = Words.GetWords("Forest_smokechaser_newrecord");
 			PlayerPrefs.SetInt("BEST", ScoreController.sScore);
 		}
 		else {
